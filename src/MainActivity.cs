@@ -11,7 +11,7 @@ using System.Xml.Serialization;
 
 namespace Phobia
 {
-    [Activity(Label = "@string/app_name")]
+    [Activity(Label = "@string/app_name", MainLauncher = true)]
     public class MainActivity : Activity
     {
         protected override void OnCreate(Bundle savedInstanceState)

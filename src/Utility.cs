@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Xml.Serialization;
 
 using Android.Content;
@@ -6,6 +7,30 @@ using Android.Gms.Ads;
 
 namespace Phobia
 {
+    public static class Utility
+    {
+        /// Google's test unit, which serves only test ads.
+        const string InterstitialUnitID = "ca-app-pub-3940256099942544/1033173712";
+
+        public static Context con;
+        public static List<PhobiaList> list;
+
+        public static void loadlist()
+        {
+            using var stream = con.Assets.Open("phobialist.xml");
+            list = (List<PhobiaList>)new XmlSerializer(typeof(List<PhobiaList>)).Deserialize(stream);
+        }
+
+        public static void LoadInterestitial(Context con)
+        {
+            var ad = AdWrapper.ConstructFullPageAdd(con, InterstitialUnitID);
+            var listener = new adlistener();
+            listener.AdLoaded += ad.Show;
+            ad.AdListener = listener;
+            ad.CustomBuild();
+        }
+    }
+
     public static class AdWrapper
     {
         /// <summary>
@@ -107,7 +132,7 @@ namespace Phobia
         }
     }
 
-    class PhobiaList
+    public class PhobiaList
     {
         public string details { get; set; }
         public string name    { get; set; }
