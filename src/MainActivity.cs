@@ -48,7 +48,7 @@ namespace Phobia
                 shareTextUrl();
             };
 
-            Utility.LoadInterestitial(this);
+            Utility.LoadInterstitial(this);
         }
 
         /// <summary>

@@ -21,7 +21,7 @@ namespace Phobia
             list = (List<PhobiaList>)new XmlSerializer(typeof(List<PhobiaList>)).Deserialize(stream);
         }
 
-        public static void LoadInterestitial(Context con)
+        public static void LoadInterstitial(Context con)
         {
             var ad = AdWrapper.ConstructFullPageAdd(con, InterstitialUnitID);
             var listener = new adlistener();
