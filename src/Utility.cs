@@ -23,7 +23,7 @@ namespace Phobia
 
         public static void LoadInterstitial(Context con)
         {
-            var ad = AdWrapper.ConstructFullPageAdd(con, InterstitialUnitID);
+            var ad = AdWrapper.ConstructFullPageAd(con, InterstitialUnitID);
             var listener = new adlistener();
             listener.AdLoaded += ad.Show;
             ad.AdListener = listener;
@@ -36,7 +36,7 @@ namespace Phobia
         /// <summary>
         /// The ad is only built here and does not load until CustomBuild is called on it.
         /// </summary>
-        public static InterstitialAd ConstructFullPageAdd(Context con , string UnitID)
+        public static InterstitialAd ConstructFullPageAd(Context con , string UnitID)
         {
             
             return new InterstitialAd(con)
