@@ -79,7 +79,7 @@ namespace Phobia
             var LaunchState = false;
             try
             {
-                var webpage = Android.Net.Uri.Parse(uri.ToString());
+                var webpage = Android.Net.Uri.Parse(uri);
                 var intent = new Android.Content.Intent(Android.Content.Intent.ActionView, webpage);
                 StartActivity(intent);
                 LaunchState = true;
