@@ -28,22 +28,22 @@ namespace Phobia
 
             this.ActionBar.Hide();
 
-            TextView asset1 = FindViewById<TextView>(Resource.Id.a1);
-            TextView asset2 = FindViewById<TextView>(Resource.Id.a2);
-            TextView asset3 = FindViewById<TextView>(Resource.Id.a3);
+            TextView phobias = FindViewById<TextView>(Resource.Id.a1);
+            TextView rateUs = FindViewById<TextView>(Resource.Id.a2);
+            TextView share = FindViewById<TextView>(Resource.Id.a3);
 
 
             // Each handler starts a new activity or the system chooser, and the user comes back to
             // this screen afterwards.
-            asset1.Click += delegate { StartActivity(typeof(ImageActivity)); };
-            asset2.Click += delegate
+            phobias.Click += delegate { StartActivity(typeof(ImageActivity)); };
+            rateUs.Click += delegate
             {
                 // The store link is built from PackageName, so it follows the package that is
                 // running and needs no hard-coded id.
                 var uri = "https://play.google.com/store/apps/details?id=" + PackageName;
                 LaunchApp(uri);
             };
-            asset3.Click += delegate
+            share.Click += delegate
             {
                 shareTextUrl();
             };
